@@ -20,7 +20,7 @@ namespace OutlookGui
     public class Class_Methods
     {
         private const string userRoot = "HKEY_CURRENT_USER";
-        private const string subkey = @"Software\PebbleTalk";
+        private const string subkey = @"Software\RalviNia";
         private const string keyName = userRoot + "\\" + subkey;
 
         //Settings variables

@@ -43,7 +43,7 @@ namespace OutlookGui
                 MessageBox.Show("Unable to create logfile...", "RalviNia", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 
             }
-            Connect.strHostAddr = "https://www.ralvinia.example";
+            Connect.strHostAddr = Environment.GetEnvironmentVariable("RALVINIA_HOST") ?? "https://www.ralvinia.example";
             
             this.strWebReqLogout = Connect.strHostAddr + "/cit/j_acegi_logout";
             this.myTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.DisplayTimeEvent);

@@ -17,7 +17,6 @@ using OutlookPanel;
 using Design;
 using Jayrock.Json;
 using Jayrock.Json.Conversion;
-using HTMLTokenizer;
 using Ader.Text;
 using System.Security.Cryptography.X509Certificates;
 namespace OutlookGui
@@ -85,7 +84,7 @@ namespace OutlookGui
                 if (LoginStatus != "" && LoginStatus != "0")
                 {
                     loginstatus = true;
-                    Connect.loginsuccess = false;
+                    Connect.loginsuccess = true;
                 }
 
                 if (!loginstatus)
@@ -214,7 +213,7 @@ namespace OutlookGui
                 Load_Groups();                
             }
         }      
-        public void ReadOutlookMail()
+        public virtual void ReadOutlookMail()
         {
             // outlook objects
             Outlook.Application app = new Outlook.ApplicationClass();

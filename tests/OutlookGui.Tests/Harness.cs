@@ -1,0 +1,138 @@
+// Test harness: runs each test on one WinForms thread with a message loop, closes and records
+// the message boxes the add-in shows, and gives each test a fresh stand-in server.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace OutlookGui.Tests
+{
+    public static class Ui
+    {
+        public const string Key = "HKEY_CURRENT_USER\\Software\\RalviNia";
+        public static readonly List<string> Messages = new List<string>();
+        static Control invoker;
+
+        static Ui()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(delegate ()
+            {
+                invoker = new Control();
+                invoker.CreateControl();
+                System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer();
+                closer.Interval = 50;
+                closer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                        form.Close();
+                    }
+                };
+                closer.Start();
+                ready.Set();
+                Application.Run();
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne();
+        }
+
+        /// <summary>Runs a test on the UI thread with a fresh server and a logged-out add-in, then closes every form.</summary>
+        public static void Run(Action<string> test)
+        {
+            Exception error = null;
+            invoker.Invoke((MethodInvoker)delegate
+            {
+                RalviniaServer.Server server = new RalviniaServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"));
+                TcpListener probe = new TcpListener(System.Net.IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                server.Start(port);
+                string url = "http://127.0.0.1:" + port;
+                Environment.SetEnvironmentVariable("RALVINIA_HOST", url);
+                Connect.strHostAddr = url;
+                Connect.loginsuccess = false;
+                foreach (string name in new[] { "Login", "Password", "sessionid", "LoginStatus", "FirstTimeLogin", "Sett_ProxyAddr", "Sett_PortNo", "Sett_UserName", "Sett_Password", "Sett_Domain" })
+                {
+                    Registry.SetValue(Key, name, "");
+                }
+                Registry.SetValue(Key, "Sett_UseDefaultSettings", "1");
+                Messages.Clear();
+                Server = server;
+                try
+                {
+                    test(url);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    form.Close();
+                }
+                server.Stop();
+            });
+            if (error != null)
+            {
+                ExceptionDispatchInfo.Capture(error).Throw();
+            }
+        }
+
+        public static RalviniaServer.Server Server { get; private set; }
+
+        /// <summary>Lets timers and queued events run until the condition holds or the time is up.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().LastOrDefault();
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo info = type.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
+                if (info != null)
+                {
+                    return (T)info.GetValue(owner);
+                }
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        public static void Call(object owner, string method, params object[] args)
+        {
+            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>Logs in through the open login form, as a user does.</summary>
+        public static void LogIn(string email, string password)
+        {
+            OutlookPanel.STPanel_frmLogin login = Open<OutlookPanel.STPanel_frmLogin>();
+            login.txtEMailID.Text = email;
+            Get<TextBox>(login, "txtPassword").Text = password;
+            Get<Button>(login, "btnLogin").PerformClick();
+        }
+    }
+}
