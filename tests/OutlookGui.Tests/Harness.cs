@@ -10,6 +10,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Outlook = Microsoft.Office.Interop.Outlook;
 
 namespace OutlookGui.Tests
 {
@@ -19,7 +20,8 @@ namespace OutlookGui.Tests
         public static readonly List<string> Messages = new List<string>();
         static Control invoker;
 
-        static Ui()
+        /// <summary>Starts the UI thread; not in a static constructor, which the thread itself would wait for.</summary>
+        static void Start()
         {
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(delegate ()
@@ -40,6 +42,14 @@ namespace OutlookGui.Tests
                 ready.Set();
                 Application.Run();
             });
+            Outlook.Items contacts = new Outlook.Application().GetNamespace("MAPI").GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Items;
+            foreach (string[] c in new[] { new[] { "Bob", "Stone", "bob@ralvinia.example" }, new[] { "Erin", "Walsh", "erin@partner.example" }, new[] { "", "Reception", "reception@partner.example" }, new[] { "Frank", "Noaddress", null } })
+            {
+                Outlook.ContactItem contact = (Outlook.ContactItem)contacts.Add(Outlook.OlItemType.olContactItem);
+                contact.FirstName = c[0];
+                contact.LastName = c[1];
+                contact.Email1Address = c[2];
+            }
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
@@ -50,6 +60,10 @@ namespace OutlookGui.Tests
         public static void Run(Action<string> test)
         {
             Exception error = null;
+            if (invoker == null)
+            {
+                Start();
+            }
             invoker.Invoke((MethodInvoker)delegate
             {
                 RalviniaServer.Server server = new RalviniaServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json"));
@@ -68,6 +82,7 @@ namespace OutlookGui.Tests
                 }
                 Registry.SetValue(Key, "Sett_UseDefaultSettings", "1");
                 Messages.Clear();
+                new Outlook.Application().ActiveExplorer().ClearSelection();
                 Server = server;
                 try
                 {
@@ -76,6 +91,12 @@ namespace OutlookGui.Tests
                 catch (Exception e)
                 {
                     error = e;
+                }
+                if (addIn != null)
+                {
+                    Array custom = new object[0];
+                    addIn.OnBeginShutdown(ref custom);
+                    addIn = null;
                 }
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
@@ -90,6 +111,33 @@ namespace OutlookGui.Tests
         }
 
         public static RalviniaServer.Server Server { get; private set; }
+
+        static Connect addIn;
+
+        /// <summary>Loads the add-in as the Outlook host does.</summary>
+        public static Connect StartOutlook()
+        {
+            addIn = new Connect();
+            Array custom = new object[0];
+            ((Extensibility.IDTExtensibility2)addIn).OnConnection(new Microsoft.Office.Interop.Outlook.Application(), Extensibility.ext_ConnectMode.ext_cm_Startup, addIn, ref custom);
+            addIn.OnStartupComplete(ref custom);
+            return addIn;
+        }
+
+        /// <summary>Puts a mail into the inbox and selects it in the explorer, as a user's click does.</summary>
+        public static Outlook.MailItem SelectMail(string from, string to, string cc, string subject, string html)
+        {
+            Outlook.Application outlook = new Outlook.Application();
+            Outlook.MailItem mail = (Outlook.MailItem)outlook.GetNamespace("MAPI").GetDefaultFolder(Outlook.OlDefaultFolders.olFolderInbox).Items.Add(Outlook.OlItemType.olMailItem);
+            mail.SenderEmailAddress = from;
+            mail.To = to;
+            mail.CC = cc;
+            mail.Subject = subject;
+            mail.HTMLBody = html;
+            outlook.ActiveExplorer().ClearSelection();
+            outlook.ActiveExplorer().AddToSelection(mail);
+            return mail;
+        }
 
         /// <summary>Lets timers and queued events run until the condition holds or the time is up.</summary>
         public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
