@@ -786,7 +786,6 @@ namespace OutlookGui
             this.lblTo.Size = new System.Drawing.Size(29, 13);
             this.lblTo.TabIndex = 29;
             this.lblTo.Text = "To...";
-            this.lblTo.MouseLeave += new System.EventHandler(this.lblTo_MouseLeave);
             this.lblTo.MouseHover += new System.EventHandler(this.lblTo_MouseHover);
             this.lblTo.MouseEnter += new System.EventHandler(this.lblTo_MouseEnter);
             // 
