@@ -19,10 +19,12 @@ namespace OutlookGui.Tests
         public const string Key = "HKEY_CURRENT_USER\\Software\\RalviNia";
         public static readonly List<string> Messages = new List<string>();
         static Control invoker;
+        static System.Net.IWebProxy systemProxy;
 
         /// <summary>Starts the UI thread; not in a static constructor, which the thread itself would wait for.</summary>
         static void Start()
         {
+            systemProxy = System.Net.WebRequest.DefaultWebProxy;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(delegate ()
             {
@@ -81,6 +83,7 @@ namespace OutlookGui.Tests
                     Registry.SetValue(Key, name, "");
                 }
                 Registry.SetValue(Key, "Sett_UseDefaultSettings", "1");
+                System.Net.WebRequest.DefaultWebProxy = systemProxy;
                 Messages.Clear();
                 new Outlook.Application().ActiveExplorer().ClearSelection();
                 Server = server;
@@ -98,6 +101,8 @@ namespace OutlookGui.Tests
                     addIn.OnBeginShutdown(ref custom);
                     addIn = null;
                 }
+                // One Outlook session serves every test: forget the add-ins of this one.
+                typeof(Outlook.Explorer).GetField("SelectionChange", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(new Outlook.Application().ActiveExplorer(), null);
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
                     form.Close();
@@ -151,9 +156,10 @@ namespace OutlookGui.Tests
             return condition();
         }
 
+        /// <summary>The last open form of a type. Mono keeps a form closed in its own Load in OpenForms, disposed: skip those.</summary>
         public static T Open<T>() where T : Form
         {
-            return Application.OpenForms.OfType<T>().LastOrDefault();
+            return Application.OpenForms.OfType<T>().LastOrDefault(f => !f.IsDisposed);
         }
 
         public static T Get<T>(object owner, string field)

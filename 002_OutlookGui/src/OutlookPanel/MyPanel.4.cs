@@ -210,9 +210,9 @@ namespace OutlookPanel
 
                 // Profile section
                 CM.LogFile("Show Profile.......");
-                // The flag is cleared before showing the profile, so the profile display runs
-                // without a message fetch.
-                flg_FetchMsg = false;
+                // The flag is set before showing the profile, so the user's own profile fetches
+                // the messages, as after the login form the panel opens on load.
+                flg_FetchMsg = true;
                 ST_ShowProfile(S_Username);
 
 
