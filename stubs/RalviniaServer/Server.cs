@@ -260,6 +260,11 @@ namespace RalviniaServer
             return users.FirstOrDefault(u => u.Uid == uid);
         }
 
+        User UserByEmail(string email)
+        {
+            return users.FirstOrDefault(u => string.Equals(u.Email, email.Trim(), StringComparison.OrdinalIgnoreCase));
+        }
+
         Group GroupByUrl(string url)
         {
             return groups.FirstOrDefault(g => g.Url == url);
@@ -292,7 +297,7 @@ namespace RalviniaServer
             NameValueCollection form = HttpUtility.ParseQueryString(body);
             string email = form["j_username"] ?? "";
             string password = form["j_password"] ?? "";
-            User u = users.FirstOrDefault(x => string.Equals(x.Email, email.Trim(), StringComparison.OrdinalIgnoreCase));
+            User u = UserByEmail(email);
             if (u == null || u.Password != password) return Fail();
 
             byte[] bytes = new byte[16];
@@ -385,8 +390,7 @@ namespace RalviniaServer
 
         JObject GetUid(Session s, string query, string body)
         {
-            string email = (HttpUtility.ParseQueryString(query)["emailId"] ?? "").Trim();
-            User u = users.FirstOrDefault(x => string.Equals(x.Email, email, StringComparison.OrdinalIgnoreCase));
+            User u = UserByEmail(HttpUtility.ParseQueryString(query)["emailId"] ?? "");
             return new JObject { { "uid", u == null ? "" : u.Uid }, { "isSuccess", u != null } };
         }
 

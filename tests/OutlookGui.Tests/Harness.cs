@@ -4,9 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -178,6 +180,29 @@ namespace OutlookGui.Tests
         public static void Call(object owner, string method, params object[] args)
         {
             owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        /// <summary>A plain POST to the server under the given session, as another client sends it.</summary>
+        public static string Post(string url, string path, string sid, string body = "", CookieContainer jar = null)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url + path);
+            request.Method = "POST";
+            request.CookieContainer = jar ?? new CookieContainer();
+            if (sid != null)
+            {
+                request.CookieContainer.SetCookies(request.RequestUri, "JSESSIONID=" + sid);
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            request.ContentType = "application/x-www-form-urlencoded";
+            using (Stream s = request.GetRequestStream())
+            {
+                s.Write(bytes, 0, bytes.Length);
+            }
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         /// <summary>Logs in through the open login form, as a user does.</summary>

@@ -30,15 +30,7 @@ namespace OutlookGui.Tests
                 Assert.NotEqual("", session);
 
                 // The stored session is the one the server knows: a call with it succeeds.
-                HttpWebRequest request = new Class_Methods().CreateRequest(url + "/cit/platform/getuid.htm?emailId=bob@ralvinia.example&accessCode=x");
-                request.CookieContainer = new CookieContainer();
-                request.CookieContainer.SetCookies(request.RequestUri, "JSESSIONID=" + session);
-                request.ContentLength = 0;
-                request.GetRequestStream().Close();
-                using (var reader = new System.IO.StreamReader(request.GetResponse().GetResponseStream()))
-                {
-                    Assert.Contains("\"isSuccess\":true", reader.ReadToEnd());
-                }
+                Assert.Contains("\"isSuccess\":true", Ui.Post(url, "/cit/platform/getuid.htm?emailId=bob@ralvinia.example&accessCode=x", session));
             });
         }
 

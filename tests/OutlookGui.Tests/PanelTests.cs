@@ -15,58 +15,30 @@ namespace OutlookGui.Tests
 {
     public class PanelTests
     {
-        static T F<T>(object owner, string field)
-        {
-            return Ui.Get<T>(owner, field);
-        }
-
         static string Text(MyPanel panel, string control)
         {
-            return F<Control>(panel, control).Text;
-        }
-
-        /// <summary>A plain POST to the server under the given session, as another client sends it.</summary>
-        static string Post(string url, string path, string sid, string body = "", CookieContainer jar = null)
-        {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url + path);
-            request.Method = "POST";
-            request.CookieContainer = jar ?? new CookieContainer();
-            if (sid != null)
-            {
-                request.CookieContainer.SetCookies(request.RequestUri, "JSESSIONID=" + sid);
-            }
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            request.ContentType = "application/x-www-form-urlencoded";
-            using (Stream s = request.GetRequestStream())
-            {
-                s.Write(bytes, 0, bytes.Length);
-            }
-            using (WebResponse response = request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-            {
-                return reader.ReadToEnd();
-            }
+            return Ui.Get<Control>(panel, control).Text;
         }
 
         /// <summary>Logs a seeded user in on the server and returns the session id.</summary>
         static string SignIn(string url, string name)
         {
             CookieContainer jar = new CookieContainer();
-            Post(url, "/cit/j_acegi_security_check", null, "j_username=" + name + "@ralvinia.example&j_password=" + name, jar);
+            Ui.Post(url, "/cit/j_acegi_security_check", null, "j_username=" + name + "@ralvinia.example&j_password=" + name, jar);
             return jar.GetCookies(new Uri(url))["JSESSIONID"].Value;
         }
 
         /// <summary>Posts a message to a group as the session's user.</summary>
         static void Say(string url, string sid, int group, string text)
         {
-            Assert.Contains("\"isSuccess\":true", Post(url, "/cit/smalltalk/submitmessage.htm", sid, "formType=jsonForm&jsonRequest={\"submitMessageRequest\":{\"messageDraft\":{\"messageDescr\":\""
+            Assert.Contains("\"isSuccess\":true", Ui.Post(url, "/cit/smalltalk/submitmessage.htm", sid, "formType=jsonForm&jsonRequest={\"submitMessageRequest\":{\"messageDraft\":{\"messageDescr\":\""
                 + text.Replace("\"", "\\\"") + "\",\"messageSentTo\":{\"type\":5,\"targetScope\":" + group + "}}}}"));
         }
 
         /// <summary>Starts Outlook and logs in through the form the panel opens on load.</summary>
         static MyPanel StartLoggedIn(string name)
         {
-            MyPanel panel = F<MyPanel>(Ui.StartOutlook(), "_customPanel");
+            MyPanel panel = Ui.Get<MyPanel>(Ui.StartOutlook(), "_customPanel");
             Ui.LogIn(name + "@ralvinia.example", name);
             return panel;
         }
@@ -78,11 +50,11 @@ namespace OutlookGui.Tests
         {
             Ui.Run(url =>
             {
-                MyPanel panel = F<MyPanel>(Ui.StartOutlook(), "_customPanel");
+                MyPanel panel = Ui.Get<MyPanel>(Ui.StartOutlook(), "_customPanel");
                 if (showLoginButton)
                 {
                     Ui.Open<STPanel_frmLogin>().Close();
-                    F<Button>(panel, "btnShowLogin").PerformClick();
+                    Ui.Get<Button>(panel, "btnShowLogin").PerformClick();
                 }
                 Ui.LogIn("alice@ralvinia.example", "wrong");
                 Assert.Equal(new[] { "Invalid email or password" }, Ui.Messages);
@@ -90,7 +62,7 @@ namespace OutlookGui.Tests
                 Assert.True(panel.panel_Default.Visible);
                 Ui.LogIn("alice@ralvinia.example", "alice");
                 Assert.Null(Ui.Open<STPanel_frmLogin>());
-                Assert.Equal(new[] { "My Company", "Sales", "Engineering" }, F<ComboBox>(panel, "cmbSTGrpNames").Items.Cast<string>());
+                Assert.Equal(new[] { "My Company", "Sales", "Engineering" }, Ui.Get<ComboBox>(panel, "cmbSTGrpNames").Items.Cast<string>());
                 Assert.Equal("Alice Moreau", Text(panel, "lblPName"));
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
                 Assert.Equal("danno", Text(panel, "lblName2"));
@@ -104,19 +76,19 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 MyPanel panel = StartLoggedIn("carol");
-                TextBox nick = F<TextBox>(panel, "txtNickName");
-                Assert.True(F<Panel>(panel, "panel_nickName").Visible);
-                Assert.False(F<TextBox>(panel, "txtSTNewMsg").Enabled);
+                TextBox nick = Ui.Get<TextBox>(panel, "txtNickName");
+                Assert.True(Ui.Get<Panel>(panel, "panel_nickName").Visible);
+                Assert.False(Ui.Get<TextBox>(panel, "txtSTNewMsg").Enabled);
                 Assert.Equal("", Text(panel, "txtMsg1"));
                 Ui.Call(panel, "txtNickName_KeyDown", nick, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new[] { "NickName cannot be empty" }, Ui.Messages);
                 nick.Text = "Caz";
-                F<Button>(panel, "btnSubmitnickName").PerformClick();
-                Assert.False(F<Panel>(panel, "panel_nickName").Visible);
-                Assert.True(F<TextBox>(panel, "txtSTNewMsg").Enabled);
+                Ui.Get<Button>(panel, "btnSubmitnickName").PerformClick();
+                Assert.False(Ui.Get<Panel>(panel, "panel_nickName").Visible);
+                Assert.True(Ui.Get<TextBox>(panel, "txtSTNewMsg").Enabled);
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
                 string sid = SignIn(url, "dan");
-                Assert.Contains("\"nickName\":\"Caz\"", Post(url, "/cit/platform/outlookprofile.htm?userId=u3&isJson=true", sid));
+                Assert.Contains("\"nickName\":\"Caz\"", Ui.Post(url, "/cit/platform/outlookprofile.htm?userId=u3&isJson=true", sid));
                 Assert.Single(Ui.Messages);
             });
         }
@@ -130,14 +102,14 @@ namespace OutlookGui.Tests
                 Assert.Equal(new[] { "alice", "danno", "bob", "", "" }, new[] { 1, 2, 3, 4, 5 }.Select(n => Text(panel, "lblName" + n)));
                 Assert.Equal("The coffee machine on floor 2 works again", Text(panel, "txtMsg2"));
                 Assert.Equal("2026-12-12 09:15", Text(panel, "lblDateTime3"));
-                F<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 1;
+                Ui.Get<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 1;
                 Assert.Equal(new[] { "I can run it on Tuesday", "Contoso wants a demo next week", "" }, new[] { 1, 2, 3 }.Select(n => Text(panel, "txtMsg" + n)));
                 string bob = SignIn(url, "bob");
                 Say(url, bob, 7, "Demo moved to Wednesday");
-                F<Button>(panel, "btnRefresh").PerformClick();
+                Ui.Get<Button>(panel, "btnRefresh").PerformClick();
                 Assert.Equal("Demo moved to Wednesday", Text(panel, "txtMsg1"));
                 Say(url, bob, 7, "Room 4 is booked");
-                Timer update = F<Timer>(panel, "timer_STUpdate");
+                Timer update = Ui.Get<Timer>(panel, "timer_STUpdate");
                 Assert.True(update.Enabled);
                 update.Interval = 100;
                 Assert.True(Ui.WaitFor(() => Text(panel, "txtMsg1") == "Room 4 is booked"));
@@ -152,17 +124,17 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 MyPanel panel = StartLoggedIn("alice");
-                F<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 2;
-                TextBox box = F<TextBox>(panel, "txtSTNewMsg");
+                Ui.Get<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 2;
+                TextBox box = Ui.Get<TextBox>(panel, "txtSTNewMsg");
                 Ui.Call(panel, "txtSTNewMsg_KeyDown", box, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new[] { "Please enter the message before sending" }, Ui.Messages);
                 box.Text = "Build \"42\" is green";
                 Assert.Equal("121", Text(panel, "lblCharCount"));
-                F<Button>(panel, "btnSend").PerformClick();
+                Ui.Get<Button>(panel, "btnSend").PerformClick();
                 Assert.Equal("", box.Text);
                 Assert.Equal("Build \"42\" is green", Text(panel, "txtMsg1"));
                 Assert.Equal("alice", Text(panel, "lblName1"));
-                Assert.Contains("Build \\\"42\\\" is green", Post(url, "/cit/smalltalk/fetchmessageslistview.htm?En8kVr5QsY2wMa7PxT1bLc4GhD9jFu6Z&start=0&limit=10&isJson=true", SignIn(url, "dan")));
+                Assert.Contains("Build \\\"42\\\" is green", Ui.Post(url, "/cit/smalltalk/fetchmessageslistview.htm?En8kVr5QsY2wMa7PxT1bLc4GhD9jFu6Z&start=0&limit=10&isJson=true", SignIn(url, "dan")));
                 Assert.Single(Ui.Messages);
             });
         }
@@ -173,10 +145,10 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 MyPanel panel = StartLoggedIn("alice");
-                TextBox search = F<TextBox>(panel, "txtSearch");
-                ListBox list = F<ListBox>(panel, "lstSearchResult");
+                TextBox search = Ui.Get<TextBox>(panel, "txtSearch");
+                ListBox list = Ui.Get<ListBox>(panel, "lstSearchResult");
                 search.Text = "";
-                F<Button>(panel, "btnSearch").PerformClick();
+                Ui.Get<Button>(panel, "btnSearch").PerformClick();
                 Assert.Equal(new[] { "Please enter the text to search" }, Ui.Messages);
                 search.Text = "O";
                 Assert.True(list.Visible);
@@ -201,14 +173,14 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 MyPanel panel = StartLoggedIn("alice");
-                Ui.Call(F<Label>(panel, "lblName2"), "OnClick", EventArgs.Empty);
+                Ui.Call(Ui.Get<Label>(panel, "lblName2"), "OnClick", EventArgs.Empty);
                 Assert.Equal("Dan Okafor", Text(panel, "lblPName"));
                 Assert.Equal("QA", Text(panel, "lblPExperties"));
                 Assert.Equal("x204", Text(panel, "lblPExtension"));
-                Ui.Call(F<Label>(panel, "lblName3"), "OnClick", EventArgs.Empty);
+                Ui.Call(Ui.Get<Label>(panel, "lblName3"), "OnClick", EventArgs.Empty);
                 Assert.Equal("Bob Stone", Text(panel, "lblPName"));
                 Assert.Equal("Mobile Number", Text(panel, "lblPMobile"));
-                Ui.Call(F<Label>(panel, "lblName4"), "OnClick", EventArgs.Empty);
+                Ui.Call(Ui.Get<Label>(panel, "lblName4"), "OnClick", EventArgs.Empty);
                 Assert.Equal("Bob Stone", Text(panel, "lblPName"));
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
             });
@@ -220,17 +192,17 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 Connect addIn = Ui.StartOutlook();
-                MyPanel panel = F<MyPanel>(addIn, "_customPanel");
-                F<System.Timers.Timer>(addIn, "myTimer").Interval = 200;
+                MyPanel panel = Ui.Get<MyPanel>(addIn, "_customPanel");
+                Ui.Get<System.Timers.Timer>(addIn, "myTimer").Interval = 200;
                 Ui.LogIn("alice@ralvinia.example", "alice");
                 Ui.SelectMail("bob@ralvinia.example", "alice@ralvinia.example", "", "Demo", "<p>Tuesday?</p>");
                 Assert.True(Ui.WaitFor(() => Text(panel, "lblPName") == "Bob Stone"));
                 Ui.SelectMail("dan@ralvinia.example", "alice@ralvinia.example", "", "QA", "<p>Done</p>");
                 Assert.True(Ui.WaitFor(() => Text(panel, "lblPName") == "Dan Okafor"));
-                Assert.Equal("u2", F<System.Collections.Hashtable>(panel, "HT")["bob@ralvinia.example"]);
+                Assert.Equal("u2", Ui.Get<System.Collections.Hashtable>(panel, "HT")["bob@ralvinia.example"]);
                 Ui.SelectMail("bob@ralvinia.example", "alice@ralvinia.example", "", "Re: Demo", "<p>Yes</p>");
                 Assert.True(Ui.WaitFor(() => Text(panel, "lblPName") == "Bob Stone"));
-                Assert.Equal(3, F<System.Collections.Hashtable>(panel, "HT").Count);
+                Assert.Equal(3, Ui.Get<System.Collections.Hashtable>(panel, "HT").Count);
             });
         }
 
@@ -243,15 +215,15 @@ namespace OutlookGui.Tests
             {
                 MyPanel panel = StartLoggedIn("alice");
                 string sid = (string)Registry.GetValue(Ui.Key, "sessionid", "");
-                Action click = control == "btnLogout" ? (Action)F<Button>(panel, control).PerformClick
-                    : () => Ui.Call(F<LinkLabel>(panel, control), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(F<LinkLabel>(panel, control).Links[0]));
+                Action click = control == "btnLogout" ? (Action)Ui.Get<Button>(panel, control).PerformClick
+                    : () => Ui.Call(Ui.Get<LinkLabel>(panel, control), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(Ui.Get<LinkLabel>(panel, control).Links[0]));
                 click();
                 Assert.Equal(new[] { "You are logged out successfully" }, Ui.Messages);
-                Assert.Contains("\"isSuccess\":false", Post(url, "/cit/platform/mygroups.htm", sid));
+                Assert.Contains("\"isSuccess\":false", Ui.Post(url, "/cit/platform/mygroups.htm", sid));
                 Assert.Equal(new[] { "", "", "", "0" }, new[] { "Login", "Password", "sessionid", "LoginStatus" }.Select(n => Registry.GetValue(Ui.Key, n, null)));
                 Assert.False(Connect.loginsuccess);
                 Assert.True(panel.panel_Default.Visible);
-                Assert.False(F<Timer>(panel, "timer_STUpdate").Enabled);
+                Assert.False(Ui.Get<Timer>(panel, "timer_STUpdate").Enabled);
                 click();
                 Assert.Equal("You are not logged in", Ui.Messages.Last());
             });
@@ -271,14 +243,14 @@ namespace OutlookGui.Tests
                 Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
                 try
                 {
-                    MyPanel panel = F<MyPanel>(Ui.StartOutlook(), "_customPanel");
+                    MyPanel panel = Ui.Get<MyPanel>(Ui.StartOutlook(), "_customPanel");
                     Ui.Open<STPanel_frmLogin>().Close();
-                    Action<string> click = name => Ui.Call(F<LinkLabel>(panel, name), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(F<LinkLabel>(panel, name).Links[0]));
+                    Action<string> click = name => Ui.Call(Ui.Get<LinkLabel>(panel, name), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(Ui.Get<LinkLabel>(panel, name).Links[0]));
                     click("lnkProxySettings");
                     Assert.Single(Application.OpenForms.OfType<frmProxySettings>());
-                    Assert.False(F<LinkLabel>(panel, "lnkProxySettings").Enabled);
+                    Assert.False(Ui.Get<LinkLabel>(panel, "lnkProxySettings").Enabled);
                     Ui.Open<frmProxySettings>().Close();
-                    Assert.True(F<LinkLabel>(panel, "lnkProxySettings").Enabled);
+                    Assert.True(Ui.Get<LinkLabel>(panel, "lnkProxySettings").Enabled);
                     click("lnkRegister");
                     Assert.True(Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 1));
                     click("lnkPrivacyPolicy");
@@ -301,12 +273,12 @@ namespace OutlookGui.Tests
                 Connect addIn = Ui.StartOutlook();
                 Ui.LogIn("alice@ralvinia.example", "alice");
                 string sid = (string)Registry.GetValue(Ui.Key, "sessionid", "");
-                Assert.Contains("\"isSuccess\":true", Post(url, "/cit/platform/mygroups.htm", sid));
+                Assert.Contains("\"isSuccess\":true", Ui.Post(url, "/cit/platform/mygroups.htm", sid));
                 Array custom = new object[0];
                 addIn.OnBeginShutdown(ref custom);
                 addIn.OnDisconnection(Extensibility.ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
-                Assert.Contains("\"isSuccess\":false", Post(url, "/cit/platform/mygroups.htm", sid));
-                Assert.Null(F<MyPanel>(addIn, "_customPanel").FindForm());
+                Assert.Contains("\"isSuccess\":false", Ui.Post(url, "/cit/platform/mygroups.htm", sid));
+                Assert.Null(Ui.Get<MyPanel>(addIn, "_customPanel").FindForm());
             });
         }
 
@@ -323,12 +295,12 @@ namespace OutlookGui.Tests
                 Say(url, carol, 8, "Ship it <a href=\"/cit/smalltalk/search.htm?searchText=tag:news&start=0&limit=10\">#news</a>");
                 Say(url, dan, 8, "Build 11");
                 MyPanel panel = StartLoggedIn("alice");
-                F<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 2;
+                Ui.Get<ComboBox>(panel, "cmbSTGrpNames").SelectedIndex = 2;
                 string[] slots = Enumerable.Range(1, 10).Select(n => "txtMsg" + n).ToArray();
                 Assert.Equal(new[] { "Build 11", "Ship it news #news" }.Concat(Enumerable.Range(3, 8).Select(n => "Build " + (13 - n))), slots.Select(c => Text(panel, c)));
                 Assert.Equal(new[] { "danno", "Carol Diaz", "danno" }, new[] { 1, 2, 10 }.Select(n => Text(panel, "lblName" + n)));
                 Assert.Equal(new[] { "u4", "u3", "u4" }, new[] { 1, 2, 10 }.Select(n => Text(panel, "lblUID" + n)));
-                Assert.True(Enumerable.Range(1, 9).All(n => F<TextBox>(panel, "txtMsg" + n).Top > F<TextBox>(panel, "txtMsg" + (n + 1)).Top));
+                Assert.True(Enumerable.Range(1, 9).All(n => Ui.Get<TextBox>(panel, "txtMsg" + n).Top > Ui.Get<TextBox>(panel, "txtMsg" + (n + 1)).Top));
                 panel.ST_FetchMsgs(url + "/cit/smalltalk/fetchmessageslistview.htm?NoSuchGroup&start=0&limit=10&isJson=true");
                 Assert.Equal(new[] { "Unable to retrive Messages" }, Ui.Messages);
                 Assert.All(slots.Concat(new[] { "lblName1", "lblUID1", "lblDateTime1" }), c => Assert.Equal("", Text(panel, c)));
@@ -341,7 +313,7 @@ namespace OutlookGui.Tests
             Ui.Run(url =>
             {
                 MyPanel panel = StartLoggedIn("alice");
-                System.Collections.Hashtable cache = F<System.Collections.Hashtable>(panel, "HT");
+                System.Collections.Hashtable cache = Ui.Get<System.Collections.Hashtable>(panel, "HT");
                 Assert.Equal("u1", cache["alice@ralvinia.example"]);
                 cache["boss@partner.example"] = "u4";
                 Ui.Call(panel, "ST_ShowProfile", "boss@partner.example");
@@ -365,7 +337,7 @@ namespace OutlookGui.Tests
                 string sid = (string)Registry.GetValue(Ui.Key, "sessionid", "");
                 panel.ST_UpdateMsgs();
                 Assert.Null(Ui.Open<STPanel_frmLogin>());
-                Post(url, "/cit/j_acegi_logout", sid);
+                Ui.Post(url, "/cit/j_acegi_logout", sid);
                 Say(url, SignIn(url, "bob"), 0, "Anyone there?");
                 panel.ST_UpdateMsgs();
                 Assert.NotNull(Ui.Open<STPanel_frmLogin>());
