@@ -182,6 +182,7 @@ namespace RalviniaServer
                 int status = 200;
                 string type = "application/json; charset=utf-8";
                 string text;
+                byte[] picture = null;
                 lock (sync)
                 {
                     Session s = null;
@@ -201,6 +202,13 @@ namespace RalviniaServer
                     {
                         text = (s == null ? Fail() : route(s, query, body)).ToString(Formatting.None);
                     }
+                    else if (users.Any(u => u.LargeThumbFilePath == path))
+                    {
+                        // Every user's profile picture is the same blank placeholder beside the exe.
+                        picture = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "profile.jpg"));
+                        type = "image/jpeg";
+                        text = null;
+                    }
                     else
                     {
                         status = 404;
@@ -208,14 +216,14 @@ namespace RalviniaServer
                         text = "Not found: " + path;
                     }
                 }
-                Write(res, status, type, text);
+                Write(res, status, type, picture ?? new UTF8Encoding(false).GetBytes(text));
             }
             catch (Exception e)
             {
                 Console.Error.WriteLine("request failed: " + e);
                 try
                 {
-                    Write(res, 500, "text/plain; charset=utf-8", "Server error");
+                    Write(res, 500, "text/plain; charset=utf-8", Encoding.ASCII.GetBytes("Server error"));
                 }
                 catch (Exception)
                 {
@@ -223,9 +231,8 @@ namespace RalviniaServer
             }
         }
 
-        static void Write(HttpListenerResponse res, int status, string type, string text)
+        static void Write(HttpListenerResponse res, int status, string type, byte[] bytes)
         {
-            byte[] bytes = new UTF8Encoding(false).GetBytes(text);
             res.StatusCode = status;
             res.ContentType = type;
             res.ContentLength64 = bytes.Length;

@@ -283,6 +283,21 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
+        public void Job11_MoreHidesTheMessagesAndBackShowsThemAgain()
+        {
+            Ui.Run(url =>
+            {
+                MyPanel panel = StartLoggedIn("alice");
+                Panel list = Ui.Get<Panel>(panel, "panelSmallTalk");
+                Ui.Get<Button>(panel, "btnST_MoreMsgs").PerformClick();
+                Assert.False(list.Visible);
+                Ui.Get<Button>(panel, "btnBack").PerformClick();
+                Assert.True(list.Visible);
+                Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
+            });
+        }
+
+        [Fact]
         public void TheMessageParserFillsTenSlotsNewestFirstAndClearsThemOnAFailedAnswer()
         {
             Ui.Run(url =>

@@ -144,6 +144,7 @@ namespace OutlookPanel
 		private System.Windows.Forms.Label lblName;
 		public System.Windows.Forms.Panel panel_Default;
 		private System.Windows.Forms.Button btnST_MoreMsgs;
+		private System.Windows.Forms.Button btnBack;
 		private System.Windows.Forms.TextBox txtMsg5;
 		private System.Windows.Forms.Label lblDateTime8;
 		private System.Windows.Forms.Label lblDateTime7;
