@@ -289,10 +289,12 @@ namespace OutlookGui.Tests
             {
                 MyPanel panel = StartLoggedIn("alice");
                 Panel list = Ui.Get<Panel>(panel, "panelSmallTalk");
+                Rectangle before = list.Bounds;
                 Ui.Get<Button>(panel, "btnST_MoreMsgs").PerformClick();
                 Assert.False(list.Visible);
                 Ui.Get<Button>(panel, "btnBack").PerformClick();
                 Assert.True(list.Visible);
+                Assert.Equal(before, list.Bounds);
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
             });
         }
