@@ -365,15 +365,13 @@ namespace RalviniaServer
 
         JObject SubmitMessage(Session s, string query, string body)
         {
-            // The client sends the JSON without URL-encoding, so the raw text after the first
-            // "jsonRequest=" is the JSON itself.
-            int at = body.IndexOf("jsonRequest=", StringComparison.Ordinal);
-            if (at < 0) return Fail();
+            string json = HttpUtility.ParseQueryString(body)["jsonRequest"];
+            if (json == null) return Fail();
             string descr;
             int? scope;
             try
             {
-                JToken draft = JObject.Parse(body.Substring(at + "jsonRequest=".Length))["submitMessageRequest"]["messageDraft"];
+                JToken draft = JObject.Parse(json)["submitMessageRequest"]["messageDraft"];
                 descr = (string)draft["messageDescr"];
                 scope = (int?)draft["messageSentTo"]["targetScope"];
             }

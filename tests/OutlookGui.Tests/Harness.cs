@@ -54,6 +54,8 @@ namespace OutlookGui.Tests
                 contact.LastName = c[1];
                 contact.Email1Address = c[2];
             }
+            // Not a contact, as a distribution list is.
+            contacts.Add(Outlook.OlItemType.olMailItem);
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();

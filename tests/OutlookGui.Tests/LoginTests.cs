@@ -65,6 +65,11 @@ namespace OutlookGui.Tests
 
                 Registry.SetValue(Ui.Key, "Sett_UseDefaultSettings", "1");
                 Assert.NotEqual(new System.Uri("http://127.0.0.1:3128"), ((WebProxy)methods.CreateRequest(url).Proxy).Address);
+
+                // A proxy with no address makes no request, rather than handing back the last one.
+                Registry.SetValue(Ui.Key, "Sett_UseDefaultSettings", "0");
+                Registry.SetValue(Ui.Key, "Sett_ProxyAddr", "");
+                Assert.Throws<System.UriFormatException>(() => methods.CreateRequest(url));
             });
         }
     }

@@ -31,8 +31,8 @@ namespace OutlookGui.Tests
         /// <summary>Posts a message to a group as the session's user.</summary>
         static void Say(string url, string sid, int group, string text)
         {
-            Assert.Contains("\"isSuccess\":true", Ui.Post(url, "/cit/smalltalk/submitmessage.htm", sid, "formType=jsonForm&jsonRequest={\"submitMessageRequest\":{\"messageDraft\":{\"messageDescr\":\""
-                + text.Replace("\"", "\\\"") + "\",\"messageSentTo\":{\"type\":5,\"targetScope\":" + group + "}}}}"));
+            Assert.Contains("\"isSuccess\":true", Ui.Post(url, "/cit/smalltalk/submitmessage.htm", sid, "formType=jsonForm&jsonRequest=" + Uri.EscapeDataString("{\"submitMessageRequest\":{\"messageDraft\":{\"messageDescr\":\""
+                + text.Replace("\"", "\\\"") + "\",\"messageSentTo\":{\"type\":5,\"targetScope\":" + group + "}}}}")));
         }
 
         /// <summary>Starts Outlook and logs in through the form the panel opens on load.</summary>
@@ -82,6 +82,11 @@ namespace OutlookGui.Tests
                 Assert.Equal("", Text(panel, "txtMsg1"));
                 Ui.Call(panel, "txtNickName_KeyDown", nick, new KeyEventArgs(Keys.Return));
                 Assert.Equal(new[] { "NickName cannot be empty" }, Ui.Messages);
+                // The server refuses a blank nickname, and the panel says why.
+                nick.Text = " ";
+                Ui.Get<Button>(panel, "btnSubmitnickName").PerformClick();
+                Assert.Equal("Setting nick name failed...  Nickname cannot be empty", Ui.Messages.Last());
+                Assert.True(Ui.Get<Panel>(panel, "panel_nickName").Visible);
                 nick.Text = "Caz";
                 Ui.Get<Button>(panel, "btnSubmitnickName").PerformClick();
                 Assert.False(Ui.Get<Panel>(panel, "panel_nickName").Visible);
@@ -89,7 +94,7 @@ namespace OutlookGui.Tests
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
                 string sid = SignIn(url, "dan");
                 Assert.Contains("\"nickName\":\"Caz\"", Ui.Post(url, "/cit/platform/outlookprofile.htm?userId=u3&isJson=true", sid));
-                Assert.Single(Ui.Messages);
+                Assert.Equal(2, Ui.Messages.Count);
             });
         }
 
@@ -135,6 +140,9 @@ namespace OutlookGui.Tests
                 Assert.Equal("Build \"42\" is green", Text(panel, "txtMsg1"));
                 Assert.Equal("alice", Text(panel, "lblName1"));
                 Assert.Contains("Build \\\"42\\\" is green", Ui.Post(url, "/cit/smalltalk/fetchmessageslistview.htm?En8kVr5QsY2wMa7PxT1bLc4GhD9jFu6Z&start=0&limit=10&isJson=true", SignIn(url, "dan")));
+                box.Text = "R&D: 1+1 = 100% done";
+                Ui.Get<Button>(panel, "btnSend").PerformClick();
+                Assert.Equal("R&D: 1+1 = 100% done", Text(panel, "txtMsg1"));
                 Assert.Single(Ui.Messages);
             });
         }
@@ -359,7 +367,13 @@ namespace OutlookGui.Tests
                 panel.ST_UpdateMsgs();
                 Assert.NotNull(Ui.Open<STPanel_frmLogin>());
                 Assert.Equal("Quarterly review on Friday at 10", Text(panel, "txtMsg1"));
+                // Polling waits for the login: later ticks open no second login form.
+                Timer update = Ui.Get<Timer>(panel, "timer_STUpdate");
+                update.Interval = 100;
+                Ui.WaitFor(() => false, 500);
+                Assert.Single(Application.OpenForms.OfType<STPanel_frmLogin>(), f => !f.IsDisposed);
                 Ui.LogIn("alice@ralvinia.example", "alice");
+                Assert.True(update.Enabled);
                 Assert.NotEqual(sid, Registry.GetValue(Ui.Key, "sessionid", ""));
                 Assert.Equal("Anyone there?", Text(panel, "txtMsg1"));
                 Assert.Equal("Alice Moreau", Text(panel, "lblPName"));

@@ -96,8 +96,8 @@ namespace OutlookGui.Tests
                 RalviniaServer.Topic topic = Ui.Server.Topics.Single();
                 Assert.Equal("alice@ralvinia.example", topic.UserEmail);
                 Assert.Equal("Q3 numbers", topic.Title);
-                // Send rewrites quotes, curly quotes and dashes and drops line ends.
-                Assert.Equal("<p class='note'>Revenue is <b>up</b> 12% - &quot;good&quot;.</p><p>Shared by Alice</p>", topic.Descr);
+                // Send keeps quotes, rewrites curly quotes and dashes and drops line ends.
+                Assert.Equal("<p class=\"note\">Revenue is <b>up</b> 12% - &quot;good&quot;.</p><p>Shared by Alice</p>", topic.Descr);
                 Assert.Equal(new[] { "bob@ralvinia.example" }, topic.Emails);
                 Assert.Equal(new[] { "7/5", "0/3" }, Targets(topic));
                 Assert.Equal("q3 finance", topic.TagText);
@@ -187,9 +187,14 @@ namespace OutlookGui.Tests
         {
             Ui.Run(url =>
             {
-                LogIn();
                 Ui.SelectMail("carol@ralvinia.example", "", "", "Hello", "<p>hi</p>");
+                // Opened logged out, the form asks to log in and fills itself once that is done.
                 frmShare form = OpenShare();
+                Ui.LogIn("alice@ralvinia.example", "alice");
+                Assert.False(form.IsDisposed);
+                Assert.Equal("Hello", Ui.Get<TextBox>(form, "txtSubject").Text);
+                Assert.Contains("bob@ralvinia.example", form.txtTo.AutoCompleteCustomSource.Cast<string>());
+                Assert.Equal(3, Ui.Get<ListBox>(form, "lstGrpNames").Items.Count);
 
                 Send(form, "", "Hello");
                 Send(form, "bob@ralvinia.example", "");
@@ -212,11 +217,11 @@ namespace OutlookGui.Tests
             {
                 frmShare form = new frmShare();
                 // A HYPERLINK field's quoted address goes with the field name.
-                Assert.Equal("See    here", form.Parse("See HYPERLINK \"http://a.example/x y\" here"));
+                Assert.Equal("See  here", form.Parse("See HYPERLINK \"http://a.example/x y\" here"));
                 // An unquoted one stays, after the field name and one space.
                 Assert.Equal("HYPERLINK www", form.Parse("HYPERLINK www"));
-                // Every run of blanks between words becomes two spaces.
-                Assert.Equal("a  b  c", form.Parse("a b \t  c"));
+                // Every run of blanks between words becomes one space.
+                Assert.Equal("a b c", form.Parse("a b \t  c"));
                 // A blank line between two line ends goes; other lines keep their text.
                 Assert.Equal("a\r\n\r\nb\r\n c", form.Parse("a\r\n  \r\nb\r\n c"));
                 Assert.Equal("", form.Parse(""));

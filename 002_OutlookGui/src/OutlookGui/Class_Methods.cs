@@ -78,7 +78,7 @@ namespace OutlookGui
                 Sett_UseDefaultSettings = Registry.GetValue(keyName, "Sett_UseDefaultSettings", "").ToString();
                 // Registry.GetValue returns the "" default when a value name is missing, but null
                 // when the key itself is absent. ToString on that null throws, and the catch below
-                // then returns WebReq as left by the previous call, or null on the first call.
+                // passes the error on to the caller.
                 Sett_ProxyAddr = Registry.GetValue(keyName, "Sett_ProxyAddr", "").ToString();
                 Sett_PortNo = Registry.GetValue(keyName, "Sett_PortNo", "").ToString();
                 Sett_UserName = Registry.GetValue(keyName, "Sett_UserName", "").ToString();
@@ -156,6 +156,7 @@ namespace OutlookGui
             }
             catch (Exception)
             {
+                throw;
             }
             LogFile("WebReq Created.......");
             return WebReq;

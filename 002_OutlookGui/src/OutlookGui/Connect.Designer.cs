@@ -149,7 +149,8 @@ namespace OutlookGui
             }
             if (this._panelManager != null)
                 this._panelManager.Dispose();
-            Connect.SW.Close();
+            if (Connect.SW != null)
+                Connect.SW.Close();
         }
 
         private void btnNew_Click(CommandBarButton Ctrl, ref bool CancelDefault)

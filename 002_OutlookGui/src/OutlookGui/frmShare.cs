@@ -92,7 +92,6 @@ namespace OutlookGui
                     OutlookPanel.STPanel_frmLogin objfrmLogin = new OutlookPanel.STPanel_frmLogin();
                     objfrmLogin.HandleDestroyed += new EventHandler(objfrmLogin_HandleDestroyed);
                     objfrmLogin.Show();
-                    this.Close();
                 }
                 else
                 {
@@ -197,8 +196,8 @@ namespace OutlookGui
                 for (int i = 1; i < contactsFolder.Items.Count + 1; i++)
                 {
                     Outlook.ContactItem oContact =
-                        (Outlook.ContactItem)contactsFolder.Items[i];
-                    if (oContact.FirstName != null && oContact.FirstName.Trim().Length > 0 &&
+                        contactsFolder.Items[i] as Outlook.ContactItem;
+                    if (oContact != null && oContact.FirstName != null && oContact.FirstName.Trim().Length > 0 &&
                         oContact.Email1Address != null)
                     {
                         col.Add(oContact.Email1Address.ToString());
@@ -211,6 +210,10 @@ namespace OutlookGui
 
                 
                 Load_Groups();                
+            }
+            else
+            {
+                this.Close();
             }
         }      
         public virtual void ReadOutlookMail()
@@ -313,7 +316,7 @@ namespace OutlookGui
                     }
                     else
                     {
-                        strRetVal = strRetVal + " " + curTokenhtml.Value;
+                        strRetVal = strRetVal + curTokenhtml.Value;
                     }
                 }
                 else
@@ -509,7 +512,6 @@ namespace OutlookGui
                     if (listBody != "")
                     {
                         listBody = listBody.Replace("\"", "\\\"").Trim();
-                        listBody = listBody.Replace("\"", "'").Trim();
                         listBody = listBody.Replace("“", "&quot;").Trim();
                         listBody = listBody.Replace("”", "&quot;").Trim();
                         listBody = listBody.Replace("–", "-").Trim();

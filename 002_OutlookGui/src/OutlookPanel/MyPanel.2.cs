@@ -761,9 +761,11 @@ namespace OutlookPanel
                 }
 
                 // Any response where isSuccess is not "true", or where the key is missing, is
-                // treated as an expired session and opens the login form.
+                // treated as an expired session and opens the login form. Polling stops until a
+                // login fetches the messages again, so one form is opened, not one per tick.
                 if (!flg_ST)
                 {
+                    timer_STUpdate.Stop();
                     STPanel_frmLogin frm = new STPanel_frmLogin();
                     frm.HandleDestroyed += new EventHandler(objLogin_HandleDestroyed);
 

@@ -400,10 +400,9 @@ namespace OutlookPanel
                                         " {  \"messageId\" : 0, \"messageDescr\": " + Jayrock.Json.JsonString.Enquote(txtSTNewMsg.Text) + " ,\"messageSentTo\":  { \"type\" : " + Connect.GROUP_TYPE + ", \"targetScope\" : " + cmbSTGrpID.SelectedItem.ToString() +
                                          " }}}}";
                                
-                // The JSON is sent as the jsonRequest form field without URL encoding, so
-                // characters such as '&' or '+' in the message change how the form is read. The
-                // catch message asks the user to remove special characters for this reason.
-                string data = "formType=jsonForm&jsonRequest=" + requestString;
+                // The JSON is URL-encoded as the jsonRequest form field, so characters such as
+                // '&', '+' or '%' in the message reach the server unchanged.
+                string data = "formType=jsonForm&jsonRequest=" + Uri.EscapeDataString(requestString);
                 byte[] requestData = UTF8Encoding.UTF8.GetBytes(data);
                 // Set the content type of the data being posted.
                 request.ContentType = "application/x-www-form-urlencoded";
@@ -515,9 +514,9 @@ namespace OutlookPanel
             bool loginflg = false;
             string strLogin_Id = "";
             string strPassword = "";
-            // The search text is trimmed and appended to the URL as is, and the results are
+            // The search text is trimmed and percent-escaped into the URL, and the results are
             // limited to the first 10.
-            string strWebRequest = strWebReqSearch + SearchText.Trim() + "&start=0&limit=10&isJson=true";
+            string strWebRequest = strWebReqSearch + Uri.EscapeDataString(SearchText.Trim()) + "&start=0&limit=10&isJson=true";
 
             try
             {
@@ -868,7 +867,7 @@ namespace OutlookPanel
             string resData = "";
             bool loginflg = false;
 
-            string webRequest = strWebReqUID + "emailId=" + emailID + "&accessCode=ACCESS_CODE_PLACEHOLDER";           
+            string webRequest = strWebReqUID + "emailId=" + Uri.EscapeDataString(emailID) + "&accessCode=ACCESS_CODE_PLACEHOLDER";           
             
 
             string strLogin_Id = "";
@@ -991,7 +990,8 @@ namespace OutlookPanel
             }
             catch (Exception ex)
             {
-
+                lblError.Visible = true;
+                lblError.Text = "Server connection failure...";
             }
 
 

@@ -142,11 +142,7 @@ namespace OutlookPanel
                     }
                 }
 
-                int intTemp = 0;
-
-                flg_Success = intTemp == 0 ? false : true;
-
-                if (intTemp != 0)
+                if (!flg_Success)
                 {
                     MessageBox.Show("Setting nick name failed...  " + errMsg, "Ralvinia", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

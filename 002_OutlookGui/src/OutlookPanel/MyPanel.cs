@@ -318,6 +318,7 @@ namespace OutlookPanel
 				STPanel_frmLogin frmLogin = new STPanel_frmLogin();
 				frmLogin.HandleDestroyed += new System.EventHandler(objfrmLogin_HandleDestroyed);
 				frmLogin.Show();
+				objfrmLogin = frmLogin;
 			}	
 			
 			// This checks the login state at load time, before either form above has closed; the
@@ -330,8 +331,7 @@ namespace OutlookPanel
 			}
 			else
 			{
-				// This acts on the field-initialised login form, not the one opened above, which
-				// is a separate instance.
+				// This acts on the login form opened above.
 				objfrmLogin.BringToFront();
 				objfrmLogin.txtEMailID.Focus();
 				panelLoading.Visible = false;
