@@ -1,4 +1,4 @@
-// The side panel's jobs (issue 5), run through MyPanel and Connect as the Outlook host joins them,
+// The side panel's jobs, run through MyPanel and Connect as the Outlook host joins them,
 // against a fresh stand-in server per test.
 using System;
 using System.IO;
@@ -46,7 +46,7 @@ namespace OutlookGui.Tests
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public void Job1_LoggingInFromThePanelLoadsGroupsProfileAndMessages(bool showLoginButton)
+        public void LoggingInFromThePanelLoadsGroupsProfileAndMessages(bool showLoginButton)
         {
             Ui.Run(url =>
             {
@@ -71,7 +71,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job2_AUserWithoutNicknameSetsOneAndTheMessagesLoad()
+        public void AUserWithoutNicknameSetsOneAndTheMessagesLoad()
         {
             Ui.Run(url =>
             {
@@ -99,7 +99,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job3_MessagesOfTheGroupShowAndAreRefetchedOnGroupRefreshAndUpdate()
+        public void MessagesOfTheGroupShowAndAreRefetchedOnGroupRefreshAndUpdate()
         {
             Ui.Run(url =>
             {
@@ -124,7 +124,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job4_PostingAMessageCountsCharactersSendsAndListsIt()
+        public void PostingAMessageCountsCharactersSendsAndListsIt()
         {
             Ui.Run(url =>
             {
@@ -148,7 +148,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job5_SearchingPeopleListsMatchesAndChoosingOneShowsTheProfile()
+        public void SearchingPeopleListsMatchesAndChoosingOneShowsTheProfile()
         {
             Ui.Run(url =>
             {
@@ -176,7 +176,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job6_ClickingAnAuthorsNameShowsThatAuthorsProfile()
+        public void ClickingAnAuthorsNameShowsThatAuthorsProfile()
         {
             Ui.Run(url =>
             {
@@ -195,7 +195,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job7_SelectingAMailShowsTheSendersProfileWithTheUidCachedTheSecondTime()
+        public void SelectingAMailShowsTheSendersProfileWithTheUidCachedTheSecondTime()
         {
             Ui.Run(url =>
             {
@@ -217,7 +217,7 @@ namespace OutlookGui.Tests
         [Theory]
         [InlineData("btnLogout")]
         [InlineData("lnlLogout")]
-        public void Job8_LoggingOutEndsTheSessionClearsTheLoginAndShowsTheDefaultView(string control)
+        public void LoggingOutEndsTheSessionClearsTheLoginAndShowsTheDefaultView(string control)
         {
             Ui.Run(url =>
             {
@@ -238,7 +238,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job9_ProxyLinkOpensOneSettingsFormAndRegisterAndPrivacyLinksGoToTheBrowser()
+        public void ProxyLinkOpensOneSettingsFormAndRegisterAndPrivacyLinksGoToTheBrowser()
         {
             Ui.Run(url =>
             {
@@ -274,7 +274,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job10_ClosingOutlookWhileLoggedInLogsTheSessionOut()
+        public void ClosingOutlookWhileLoggedInLogsTheSessionOut()
         {
             Ui.Run(url =>
             {
@@ -291,7 +291,7 @@ namespace OutlookGui.Tests
         }
 
         [Fact]
-        public void Job11_MoreHidesTheMessagesAndBackShowsThemAgain()
+        public void MoreHidesTheMessagesAndBackShowsThemAgain()
         {
             Ui.Run(url =>
             {
