@@ -19,28 +19,11 @@ namespace MSIOFFLib
 		private void Init()
 		{
 			IConnectionPoint ppCP;
-			Guid riid = new Guid(new byte[] { 
-				130, 
-				0x44, 
-				0x30, 
-				0x74, 
-				0x4b, 
-				0xac, 
-				0xd1, 
-				0x11, 
-				0xa5, 
-				10, 
-				0, 
-				0xc0, 
-				0x4f, 
-				0xd7, 
-				0xa1, 
-				0xbd
-			 });
+			Guid riid = typeof(_DMSIOffEvents).GUID;
 			// Asks the component for the connection point of the event interface identified by
 			// riid.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+			this.m_ConnectionPoint = ppCP;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
