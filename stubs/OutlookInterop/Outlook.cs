@@ -101,18 +101,7 @@ namespace Microsoft.Office.Interop.Outlook
         }
     }
 
-    public interface _MailItem
-    {
-        string SenderEmailAddress { get; }
-        string To { get; set; }
-        string CC { get; set; }
-        string Subject { get; set; }
-        string HTMLBody { get; set; }
-        Recipients Recipients { get; }
-        void Send();
-    }
-
-    public class MailItem : _MailItem
+    public class MailItem
     {
         MAPIFolder folder;
 
@@ -191,12 +180,7 @@ namespace Microsoft.Office.Interop.Outlook
         public string FullName { get { return (FirstName + " " + LastName).Trim(); } }
     }
 
-    public interface _Explorer
-    {
-        Selection Selection { get; }
-    }
-
-    public class Explorer : _Explorer
+    public class Explorer
     {
         readonly Selection selection = new Selection();
         readonly Microsoft.Office.Core.CommandBars commandBars = new Microsoft.Office.Core.CommandBars();

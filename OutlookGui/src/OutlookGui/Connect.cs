@@ -113,13 +113,12 @@ namespace OutlookGui
 
         public void SetLoginStatus()
         {
-            string c = "";
-            c = Registry.GetValue(keyName, "LoginStatus", "").ToString();
+            string strStatus = Registry.GetValue(keyName, "LoginStatus", "").ToString();
             try
             {
                 if (btnShare != null && MyHost1 != null)
                 {
-                    if (c == "" || c == "0")
+                    if (strStatus == "" || strStatus == "0")
                     {
                         btnShare.Picture = MyHost1.getImage(1);
                         btnNew.Picture = MyHost1.getImage(1);
@@ -272,12 +271,12 @@ namespace OutlookGui
         public void DisplayTimeEvent(Object source, System.Timers.ElapsedEventArgs e)
         {
             Outlook.MailItem item;
-            item = ((Outlook._Explorer)_outlookExplorer).Selection[1] as Outlook.MailItem;
+            item = _outlookExplorer.Selection[1] as Outlook.MailItem;
             if (item != null)
             {
-                if (((Outlook._MailItem)item).SenderEmailAddress.ToString() != this._customPanel.emailId())
+                if (item.SenderEmailAddress.ToString() != this._customPanel.emailId())
                 {                  
-                    _customPanel.ST_ShowProfile(((Outlook._MailItem)item).SenderEmailAddress);
+                    _customPanel.ST_ShowProfile(item.SenderEmailAddress);
                     myTimer.Stop();
                     System.Runtime.InteropServices.Marshal.ReleaseComObject(item);
                 }

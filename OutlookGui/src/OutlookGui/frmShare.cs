@@ -143,8 +143,7 @@ namespace OutlookGui
                 webResponse.Close();
 
                 // Parsing JSON and getting the groups.
-                JsonTextReader reader = null;
-                reader = new JsonTextReader(new StringReader(strGetGroups));
+                JsonTextReader reader = new JsonTextReader(new StringReader(strGetGroups));
 
                 int i = 0;
                 lstGrpIDs.Items.Clear();
@@ -184,11 +183,11 @@ namespace OutlookGui
                 ReadOutlookMail();
                 // get the MAPI namespace
                 Outlook.Application app = new Outlook.ApplicationClass();
-                Outlook.NameSpace ns = (Outlook.NameSpace)app.GetNamespace("MAPI");
+                Outlook.NameSpace ns = app.GetNamespace("MAPI");
 
                 // get the outlook contacts
                 Outlook.MAPIFolder contactsFolder = ns.GetDefaultFolder
-                                ((Outlook.OlDefaultFolders)Outlook.OlDefaultFolders.olFolderContacts);
+                                (Outlook.OlDefaultFolders.olFolderContacts);
 
                 AutoCompleteStringCollection col = new AutoCompleteStringCollection();
 
@@ -200,7 +199,7 @@ namespace OutlookGui
                     if (oContact != null && oContact.FirstName != null && oContact.FirstName.Trim().Length > 0 &&
                         oContact.Email1Address != null)
                     {
-                        col.Add(oContact.Email1Address.ToString());
+                        col.Add(oContact.Email1Address);
                     }
                 }
 
@@ -220,8 +219,8 @@ namespace OutlookGui
         {
             // outlook objects
             Outlook.Application app = new Outlook.ApplicationClass();
-            Outlook.NameSpace ns = (Outlook.NameSpace)app.GetNamespace("MAPI");
-            Outlook.MAPIFolder inbox = (Outlook.MAPIFolder)ns.GetDefaultFolder
+            Outlook.NameSpace ns = app.GetNamespace("MAPI");
+            Outlook.MAPIFolder inbox = ns.GetDefaultFolder
                             (Outlook.OlDefaultFolders.olFolderInbox);
 
             Outlook.MailItem mailItem = null;
@@ -285,16 +284,16 @@ namespace OutlookGui
             {
                 curTokenhtml = Tokenizerhtml.Next();
 
-                if ((curTokenhtml.Value) == "\r\n")
+                if (curTokenhtml.Value == "\r\n")
                 {
                     strRetVal += curTokenhtml.Value;
                     curTokenhtml = Tokenizerhtml.Next();
-                    if ((curTokenhtml.Kind.ToString()) == "WhiteSpace" || (curTokenhtml.Kind.ToString()) == "Unknown" || (curTokenhtml.Kind.ToString()) == "EOL")
+                    if (curTokenhtml.Kind == TokenKind.WhiteSpace || curTokenhtml.Kind == TokenKind.Unknown || curTokenhtml.Kind == TokenKind.EOL)
                     {
                         Token curTokenhtmlprev;
                         curTokenhtmlprev = curTokenhtml;
                         curTokenhtml = Tokenizerhtml.Next();
-                        if ((curTokenhtml.Value) == "\r\n")
+                        if (curTokenhtml.Value == "\r\n")
                         {
                             strRetVal += curTokenhtml.Value;
                         }
@@ -306,11 +305,11 @@ namespace OutlookGui
                     else
                     { strRetVal += curTokenhtml.Value; }
                 }
-                else if ((curTokenhtml.Kind.ToString()) == "WhiteSpace" || (curTokenhtml.Kind.ToString()) == "Unknown")
+                else if (curTokenhtml.Kind == TokenKind.WhiteSpace || curTokenhtml.Kind == TokenKind.Unknown)
                 {
                     strRetVal += " ";
                     curTokenhtml = Tokenizerhtml.Next();
-                    if ((curTokenhtml.Value) == " " || (curTokenhtml.Kind.ToString()) == "WhiteSpace" || (curTokenhtml.Kind.ToString()) == "Unknown")
+                    if (curTokenhtml.Value == " " || curTokenhtml.Kind == TokenKind.WhiteSpace || curTokenhtml.Kind == TokenKind.Unknown)
                     {
                         strRetVal += "  ";
                     }
@@ -334,13 +333,13 @@ namespace OutlookGui
             {
                 curTokenhtml1 = Tokenizerhtml1.Next();
                
-                if ((curTokenhtml1.Value) == "HYPERLINK")
+                if (curTokenhtml1.Value == "HYPERLINK")
                 {
                     curTokenhtml1 = Tokenizerhtml1.Next();
-                    if ((curTokenhtml1.Value) == " " || (curTokenhtml1.Kind.ToString()) == "WhiteSpace" || (curTokenhtml1.Kind.ToString()) == "Unknown")
+                    if (curTokenhtml1.Value == " " || curTokenhtml1.Kind == TokenKind.WhiteSpace || curTokenhtml1.Kind == TokenKind.Unknown)
                     {
                         curTokenhtml1 = Tokenizerhtml1.Next();
-                        if ((curTokenhtml1.Kind) == TokenKind.QuotedString)
+                        if (curTokenhtml1.Kind == TokenKind.QuotedString)
                         {
                         }
                         else
@@ -419,8 +418,7 @@ namespace OutlookGui
                 webResponse.Close();
             
                 // Parsing JSON and getting the submit result.
-                JsonTextReader reader = null;
-                reader = new JsonTextReader(new StringReader(strGetTopics));
+                JsonTextReader reader = new JsonTextReader(new StringReader(strGetTopics));
 
 
                 while (reader.Read())
@@ -433,9 +431,7 @@ namespace OutlookGui
                     if (reader.Text == "isSuccess")
                     {
                         reader.Read();
-                        string str4IsSuccess = "";
-                        str4IsSuccess = reader.Text;
-                        if (str4IsSuccess == "true")
+                        if (reader.Text == "true")
                         {
                             isSuccess = true;
                         }
@@ -523,7 +519,6 @@ namespace OutlookGui
                     string strEmailIDs = "{\"emailId\":";
                     ArrayList arrGrpIDs = new ArrayList();
                     string strGrpIDs = "";
-                    int rnr = 0;
 
                     StringTokenizer Tokenizer = new StringTokenizer(strTo);
                     Tokenizer.IgnoreWhiteSpace = false;

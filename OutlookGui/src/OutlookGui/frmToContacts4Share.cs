@@ -221,11 +221,11 @@ namespace OutlookGui
                     Outlook.ContactItem contact = folderContacts.Items[i] as Outlook.ContactItem;
                     if (contact != null && contact.FirstName != null && contact.FirstName.Trim().Length > 0 && contact.Email1Address != null)
                     {
-                        lstContacts.Items.Add(contact.FullName.ToString() + " : " + contact.Email1Address.ToString());
+                        lstContacts.Items.Add(contact.FullName + " : " + contact.Email1Address);
                         // lstEIDs_tmp is filled in step with lstContacts, so an index in one names
                         // the same contact's address in the other. Both lists are cleared together
                         // above.
-                        lstEIDs_tmp.Items.Add(contact.Email1Address.ToString());
+                        lstEIDs_tmp.Items.Add(contact.Email1Address);
                     }
                 }
             }
