@@ -216,7 +216,7 @@ namespace OutlookGui.Tests
 
         [Theory]
         [InlineData("btnLogout")]
-        [InlineData("lnlLogout")]
+        [InlineData("lnkLogout")]
         public void LoggingOutEndsTheSessionClearsTheLoginAndShowsTheDefaultView(string control)
         {
             Ui.Run(url =>

@@ -90,12 +90,9 @@ namespace OutlookPanel
                         // This moves to the token after the key, which is the key's value.
                         reader.Read();
 
-                        string isSuccess = "";
-                        isSuccess = reader.Text;
-
                         // Only the exact text "true" counts as success. Any other value leaves the
                         // panel as it is.
-                        if (isSuccess == "true")
+                        if (reader.Text == "true")
                         {
                             flg_Success = true;
                             flg_NeednickName = false;
@@ -225,7 +222,7 @@ namespace OutlookPanel
         /// Logout link handler. With no stored login, it resets the panel to the default view and
         /// stops both timers.
         /// </summary>
-        private void lnlLogout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lnkLogout_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string username = "";
             string password = "";
@@ -269,7 +266,7 @@ namespace OutlookPanel
         }
 
         /// <summary>
-        /// This does the same check as lnlLogout_LinkClicked but only shows the message. It leaves
+        /// This does the same check as lnkLogout_LinkClicked but only shows the message. It leaves
         /// the panels and timers unchanged.
         /// </summary>
         private void lblLinkLogout_Click(object sender, EventArgs e)

@@ -40,7 +40,7 @@ namespace OutlookPanel
         public void ST_Profile(string UID)
         {
             string resData = "";
-            bool loginflg = false;
+            bool flg_Success = false;
             string webRequestURI = "";
             string strLogin_Id = "";
             string strPassword = "";
@@ -123,16 +123,14 @@ namespace OutlookPanel
                     if (r.Text == "isSuccess")
                     {
                         r.Read();
-                        string val = "";
-                        val = r.Text;
-                        if (val == "true")
+                        if (r.Text == "true")
                         {
-                            loginflg = true;
+                            flg_Success = true;
 
                         }
                         else
                         {
-                            loginflg = false;
+                            flg_Success = false;
 
                         }
                         break;
@@ -231,7 +229,7 @@ namespace OutlookPanel
                 }
                 // When isSuccess is missing or not "true" the labels keep the previous profile and
                 // the loading panel stays as it is.
-                if (loginflg == false)
+                if (flg_Success == false)
                 {
 
                     CM.LogFile("Profile Not found");
@@ -375,7 +373,7 @@ namespace OutlookPanel
         public void ST_NewMsg()
         {
             string resData = "";
-            bool loginflg = false;
+            bool flg_Success = false;
             string strLogin_Id = "";
             string strPassword = "";
 
@@ -431,19 +429,17 @@ namespace OutlookPanel
                     if (r.Text == "isSuccess")
                     {
                         r.Read();
-                        string val = "";
-                        val = r.Text;
-                        if (val == "true")
+                        if (r.Text == "true")
                         {
-                            loginflg = true;
+                            flg_Success = true;
                         }
                         else
                         {
-                            loginflg = false;
+                            flg_Success = false;
                         }
                     }
                 }
-                if (loginflg == false)
+                if (flg_Success == false)
                 {
                     MessageBox.Show("Message sending failed", "RalviNia", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
@@ -511,7 +507,7 @@ namespace OutlookPanel
         {
             lstSearchResult.Visible = false;
             string resData = "";
-            bool loginflg = false;
+            bool flg_Success = false;
             string strLogin_Id = "";
             string strPassword = "";
             // The search text is trimmed and percent-escaped into the URL, and the results are
@@ -599,9 +595,9 @@ namespace OutlookPanel
                     lstSearchResult.Height = 80;
                 }
 
-                // loginflg is never set in this method, so this branch does not run and a previous
-                // error label stays as it is.
-                if (loginflg == true)
+                // flg_Success is never set in this method, so this branch does not run and a
+                // previous error label stays as it is.
+                if (flg_Success == true)
                 {
                     lblError.Visible = false;
                 }
@@ -616,7 +612,7 @@ namespace OutlookPanel
         }
         #endregion
 
-        private void lslSearchResult_SelectedIndexChanged(object sender, EventArgs e)
+        private void lstSearchResult_SelectedIndexChanged(object sender, EventArgs e)
         {
             lstSearchResult.Visible = false;
             // The bounds check guards against a name that has no matching id when the two lists
@@ -634,7 +630,7 @@ namespace OutlookPanel
         /// Refresh is ignored unless logged in; it uses the same first-group fallback as the
         /// profile path.
         /// </summary>
-        public void lnllblRefresh_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        public void lnkRefresh_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             
             if (Connect.loginsuccess == true)
@@ -690,7 +686,7 @@ namespace OutlookPanel
         private void Logout(string strSessionId)
         {
             string resData = "";
-            bool loginflg = false;
+            bool flg_Success = false;
             string strLogin_Id = "";
             string strPassword = "";
 
@@ -741,10 +737,10 @@ namespace OutlookPanel
                 {
                     if (r.Text == "<html>")
                     {
-                        loginflg = true;
+                        flg_Success = true;
                     }
                 }
-                if (loginflg == false)
+                if (flg_Success == false)
                 {
                     // The credentials are cleared and LoginStatus is set to "0", the value
                     // btnLogout_Click checks, so a later click reports "not logged in".
@@ -865,7 +861,7 @@ namespace OutlookPanel
         internal void ST_ShowProfile(string emailID)
         {
             string resData = "";
-            bool loginflg = false;
+            bool flg_Success = false;
 
             string webRequest = strWebReqUID + "emailId=" + Uri.EscapeDataString(emailID) + "&accessCode=ACCESS_CODE_PLACEHOLDER";           
             
@@ -952,11 +948,9 @@ namespace OutlookPanel
                     if (r.Text == "isSuccess")
                     {
                         r.Read();
-                        string val = "";
-                        val = r.Text;
-                        if (val == "true")
+                        if (r.Text == "true")
                         {
-                            loginflg = true;
+                            flg_Success = true;
                             // The uid must appear before "isSuccess" in the response; if it comes
                             // after, no profile is shown.
                             if (uid != "")
@@ -980,7 +974,7 @@ namespace OutlookPanel
                         }
                         else
                         {
-                            loginflg = false;
+                            flg_Success = false;
 
                         }
                     }

@@ -73,7 +73,6 @@ namespace OutlookPanel
                     httpresponse.Close();
 
                     JsonTextReader jsonReader = new JsonTextReader(new StringReader(response));
-                    JsonTextReader jsonReadertemp = jsonReader;
                     int i = 0, j = 0, k = 0, m = 0, n = 0, l = 0, o = 0;
                     bool bl_nickname = false;
                     CM.LogFile("Parsing Response String.....");
@@ -87,9 +86,7 @@ namespace OutlookPanel
                             // still empties all ten slots.
                             ST_Clear();
                             jsonReader.Read();
-                            string isSuccess = "";
-                            isSuccess = jsonReader.Text;
-                            if (isSuccess == "true")
+                            if (jsonReader.Text == "true")
                             {
                                 lblError.Visible = false;
                                 flg_IssuccessST = true;
@@ -103,16 +100,11 @@ namespace OutlookPanel
                                 if (jsonReader.Text == "messageList")
                                 {
                                     // Four tokens are skipped after the "messageList" key before
-                                    // the per-message scan starts. The values read into temp are
-                                    // not used; this only advances the reader.
+                                    // the per-message scan starts.
                                     jsonReader.Read();
-                                    string temp = jsonReader.Text;
                                     jsonReader.Read();
-                                    temp = jsonReader.Text;
                                     jsonReader.Read();
-                                    temp = jsonReader.Text;
                                     jsonReader.Read();
-                                    temp = jsonReader.Text;
 
 
                                     while (jsonReader.Read())
@@ -645,7 +637,7 @@ namespace OutlookPanel
         }
         #endregion
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnRefresh_Click(object sender, EventArgs e)
         {
             lstSearchResult.Visible = false;
             if (cmbSTGrpID.SelectedIndex >= 0)
@@ -732,14 +724,12 @@ namespace OutlookPanel
                     if (jsonReader.Text == "isSuccess")
                     {
                         jsonReader.Read();
-                        string isSuccess = "";
-                        isSuccess = jsonReader.Text;
-                        if (isSuccess == "true")
+                        if (jsonReader.Text == "true")
                         {
                             flg_ST = true;
                             if (count > 0)
                             {
-                                // The refetch uses the same URL form as button1_Click, so a poll
+                                // The refetch uses the same URL form as btnRefresh_Click, so a poll
                                 // and a manual refresh show the same first ten messages.
                                 if (cmbSTGrpID.SelectedIndex >= 0)
                                 {

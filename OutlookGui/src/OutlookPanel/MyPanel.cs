@@ -199,7 +199,7 @@ namespace OutlookPanel
 		private System.Windows.Forms.Label label14;
 		private System.Windows.Forms.Label label13;
 		private System.Windows.Forms.Label label11;
-		private System.Windows.Forms.LinkLabel lnlLogout;
+		private System.Windows.Forms.LinkLabel lnkLogout;
 		private System.Windows.Forms.Label lblError;
 		private System.Windows.Forms.PictureBox pictureBox8;
 		private System.Windows.Forms.Label lblemailId;
@@ -298,14 +298,13 @@ namespace OutlookPanel
 			lblError.Visible = true;
 			
 			//**** Panel Dock
-			string n_PanetLogin = "";
-			n_PanetLogin = Registry.GetValue(keyName, "FirstTimeLogin", "").ToString();
+			string n_FirstTimeLogin = Registry.GetValue(keyName, "FirstTimeLogin", "").ToString();
 			// The write runs every time the panel loads, before the first-login branch, so any
 			// other value stored under that name is replaced on each start.
 			Registry.SetValue(keyName, "Sett_UseDefaultSettings", "1");
 			CM.LogFile("  Panel Dock \n");
 			//'1' means users 1st time login.. so display "Proxy Settings"
-			if ( (n_PanetLogin == "1") ) 
+			if ( (n_FirstTimeLogin == "1") ) 
 			{
 				CM.LogFile("  First Login \n");
 				OutlookGui.frmProxySettings frm = new OutlookGui.frmProxySettings();
